@@ -40,12 +40,9 @@ namespace Telerik.RadTabStripUtils
 			mySchemas.Add( "", xsdDoc );
 
 			// The document is re-read from its serialized text so the validating reader sees every
-			// node; it is encoded as ASCII, so characters outside that range reach the validator
-			// as '?'.
-			XmlTextReader xmlFragmentReader = new XmlTextReader( new MemoryStream( System.Text.Encoding.ASCII.GetBytes( xmlDoc.OuterXml ) ) );
-			xmlFragmentReader.XmlResolver = null;
+			// node.
+			XmlTextReader xmlFragmentReader = new XmlTextReader( new StringReader( xmlDoc.OuterXml ) );
 			XmlValidatingReader myReader = new XmlValidatingReader( xmlFragmentReader );
-			myReader.XmlResolver = null;
 			// Array of XmlSchema objects.
 			myReader.Schemas.Add( mySchemas );
 			// The ValidationEventHandler is invoked in response to the Schema
